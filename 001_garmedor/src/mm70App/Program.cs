@@ -71,7 +71,7 @@ namespace mm50app {
             return (2 <= iCount);
         }
         static void doInit共通() {
-            mm50Tables.Program.doCreate共通Tables();
+            Norrevo.Multimarker.mm50Tables.mm50table.doCreate共通Tables();
             if (mm50simple.団体一覧.get団体一覧().Rows.Count == 0) {
                 var plg = new mm50Sv団体管理.mmPlugin();
                 plg.doInit();

@@ -4,8 +4,8 @@ using Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
 
 namespace mm40simple {
-	static class mmExcel {
-		public static void doOpen (string path) {
+	public static class mmExcel {
+		public static void doOpen (string path, string title = "") {
 			Application xlApp = null; // Excel app
 			try {
 				// Excel is created from its COM class id
