@@ -13,6 +13,18 @@ namespace mm50toolbox
         public string mmTitle { get; set; } = "";
         public string mmHelpPath { get; set; } = ".";
 
+        public enum mmSize_e
+        {
+            size48 = 48,
+        }
+
+        /// <summary>アイコンの大きさ（コントロールの大きさ）</summary>
+        public mmSize_e mmIconSize
+        {
+            get { return (mmSize_e)this.Width; }
+            set { this.Size = new System.Drawing.Size((int)value, (int)value); }
+        }
+
         public ucHelp()
         {
             this.InitializeComponent();

@@ -228,8 +228,8 @@ namespace mm50PlgList3Years
 
                 Cursor.Current = Cursors.WaitCursor;
 
-                string dll = 拡張.dllPath.FolderPath() + "\\mm70Plg個人詳細.dll";
-                mmPluginBase plg = Util.doLoadPlugin(dll);
+                string dll = 実行環境.フォルダ.AppFolderPath + "\\mm70Plg個人詳細.dll";
+                mmPluginBase plg = mmPluginUtils.doLoadPlugin(dll);
                 var prm = new mmPluginParameter();
                 prm.団体 = mmActive団体;
                 prm.args = new string[] { id.ToString() };

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Norrevo.Multimarker.mm50Colums;
-using Norrevo.Multimarker.mm50simple;
+using mm50simple;
 
 namespace mm50PlgList3Years
 {

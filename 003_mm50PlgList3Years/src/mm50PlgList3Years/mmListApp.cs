@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Norrevo.Multimarker.mm50simple;
+using mm50simple;
 namespace mm50PlgList3Years {
     public class mmPlugin : mmPluginBase {
         internal mm団体 xActive団体 = null;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Norrevo.Multimarker.mm50Colums;
-using Norrevo.Multimarker.mm50simple;
+using mm50simple;
 
 namespace mm50PlgList3Years {
     internal class mmEng評価表 {
