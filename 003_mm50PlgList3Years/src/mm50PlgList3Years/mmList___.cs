@@ -115,7 +115,7 @@ namespace mm50PlgList3Years {
 			}
             string sql特定健診データ = string.Join("," + Environment.NewLine, lst.ToArray());
 
-            sql = sql.Replace("{sql_特定健診データ}", sql特定健診データ);
+            sql = sql.Replace("{sql_特定健診データ},", lst.Count == 0 ? "" : sql特定健診データ + ",");
  
             return sql;
             
