@@ -147,7 +147,7 @@ public class GuidanceReportTests : DbTest, IDisposable
         Assert.Equal(new object[] { "氏名34" }, col(query(e, "途中終了"), "氏名"));
 
         Assert.Equal("アイウ", mmUtils.mmConvert全角文字列("ｱｲｳｴｵ", 3));
-        Assert.Equal("ガパ１￥", mmUtils.mmConvert全角文字列("ｶﾞﾊﾟ1\\", 10));
+        Assert.Equal("ガパ１Ａ", mmUtils.mmConvert全角文字列("ｶﾞﾊﾟ1\tA\r\n ", 4));
     }
 
     [Fact]

@@ -95,7 +95,7 @@ namespace SqlServerStandIn
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => xQuery().CreateDataReader();
 
-        /// <summary>結果を読み切り、宣言された型で返す。宣言のない整数は SQL Server の int と同じく Int32 にする。</summary>
+        /// <summary>結果を読み切り、宣言された型で返す。宣言のない整数は SQL Server の int と同じく Int32 に、すべて NULL の列は文字列にする。</summary>
         DataTable xQuery()
         {
             inner.CommandText = ToSqlite(CommandText);
@@ -124,7 +124,7 @@ namespace SqlServerStandIn
                     }
                     string name = r.GetName(i);
                     for (int n = 1; dt.Columns.Contains(name); n++) name = r.GetName(i) + n;
-                    dt.Columns.Add(name, t ?? typeof(int));
+                    dt.Columns.Add(name, t ?? typeof(string));
                 }
                 foreach (var ro in rows)
                 {
