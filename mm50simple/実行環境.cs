@@ -93,9 +93,10 @@ namespace mm50simple
             mm50UsbCheck.doCheck();
         }
 
+        /// <summary>出力先フォルダを用意する（フォルダはその取得で作られる）。</summary>
         public static void doInit()
         {
-            Directory.CreateDirectory(実行環境.フォルダ.出力先フォルダ);
+            var path = 実行環境.フォルダ.出力先フォルダ;
         }
     }
 }
