@@ -20,7 +20,7 @@ public class GuidanceReportTests : DbTest, IDisposable
 
     public void Dispose() => Ui.CloseAll();
 
-    /// <summary>保健指導オプションが作る表とビュー。一人目は初回（6月）・継続・中間・最終、二人目は初回（9月）の後で途中終了（10月）。</summary>
+    /// <summary>保健指導オプションが作る表とビュー。一人目は初回（6月）・継続二回（id は日付の逆順）・中間・最終、二人目は初回（9月）の後で途中終了（10月）。</summary>
     void doCreate保健指導()
     {
         foreach (var sql in new[]
@@ -30,7 +30,7 @@ public class GuidanceReportTests : DbTest, IDisposable
             "create table [mm40_d001_保健指導明細C] ([id] int, [保健指導ID] int, [種別] int, [実施日] datetime, [支援形態] int, [実施時間] int, [実施者] int, [コメント] nvarchar(300), [ポイント] int, [腹囲] float, [体重] float, [収縮期血圧] int, [拡張期血圧] int, [生活改善_食事] int, [生活改善_運動] int, [生活改善_喫煙] int, [確認回数] int, [初回未完了] int)",
             "insert into [mm40_d001_保健指導明細C] ([id], [保健指導ID], [種別], [実施日], [支援形態], [実施時間], [実施者], [コメント], [ポイント]) values "
                 + "(1, 1, 1, '2023-06-01', 1, 30, 1, 'ｱｲｳ abc', null), (2, 1, 2, '2023-07-01', 1, 20, 1, '継続', 20), (3, 1, 3, '2023-08-01', 4, 10, 1, null, 10), "
-                + "(4, 1, 5, '2023-12-01', 1, 20, 1, null, null), (5, 2, 1, '2023-09-01', 1, 30, 2, null, null)",
+                + "(4, 1, 5, '2023-12-01', 1, 20, 1, null, null), (5, 2, 1, '2023-09-01', 1, 30, 2, null, null), (6, 1, 2, '2023-06-15', 1, 20, 1, null, 20)",
             "create table [mm40_d001_保健指導目標C] ([保健指導明細ID] int, [行動変容ステージ] int, [腹囲] float, [体重] float, [収縮期血圧] int, [拡張期血圧] int, [削減量_１日] int, [削減量_運動] int, [削減量_食事] int)",
             "insert into [mm40_d001_保健指導目標C] ([保健指導明細ID], [行動変容ステージ], [体重]) values (1, 3, 60), (5, 0, 70)",
             "create table [mm40_d001_保健指導途中終了] ([保健指導ID] int, [中断日] datetime)",
@@ -138,12 +138,14 @@ public class GuidanceReportTests : DbTest, IDisposable
         Assert.Equal(new object[] { 3, DBNull.Value }, col(初回, "行動変容ステージ"));
         Assert.Equal(new object[] { 5521111111L, 1310000001L }, col(初回, "初回の保健指導機関番号").Select(Convert.ToInt64).Cast<object>());
         Assert.Single(query(e, "初回①").Rows);
-        Assert.Equal(new object[] { 1 }, col(query(e, "継続Ａ"), "支援回数"));
+        var 継続 = query(e, "継続Ａ");
+        Assert.Equal(new object[] { 1, 2 }, col(継続, "支援回数"));
+        Assert.Equal(new object[] { new DateTime(2023, 6, 15), new DateTime(2023, 7, 1) }, col(継続, "支援の実施日付"));
         Assert.Empty(query(e, "継続Ｂ").Rows);
         Assert.Equal(new object[] { 10 }, col(query(e, "中間"), "中間評価の実施ポイント"));
         var 最終 = query(e, "最終");
-        Assert.Equal(new object[] { 2 }, col(最終, "実施上の実施回数"));
-        Assert.Equal(new object[] { 30 }, col(最終, "実施上の支援によるポイント（合計)"));
+        Assert.Equal(new object[] { 3 }, col(最終, "実施上の実施回数"));
+        Assert.Equal(new object[] { 50 }, col(最終, "実施上の支援によるポイント（合計)"));
         Assert.Equal(new object[] { "氏名34" }, col(query(e, "途中終了"), "氏名"));
 
         Assert.Equal("アイウ", mmUtils.mmConvert全角文字列("ｱｲｳｴｵ", 3));
@@ -156,9 +158,9 @@ public class GuidanceReportTests : DbTest, IDisposable
         doCreate保健指導();
         // 0: 実施日が期間内
         Assert.Equal(new object[] { "氏名12" }, col(query(eng(0, "2023/06/01", "2023/06/30"), "初回"), "氏名"));
-        Assert.Empty(query(eng(0, "2023/06/01", "2023/06/30"), "継続Ａ").Rows);
+        Assert.Equal(new object[] { new DateTime(2023, 6, 15) }, col(query(eng(0, "2023/06/01", "2023/06/30"), "継続Ａ"), "支援の実施日付"));
         // 1: 初回面接が期間内の人の、すべての実施
-        Assert.Equal(new object[] { "氏名12" }, col(query(eng(1, "2023/06/01", "2023/06/30"), "継続Ａ"), "氏名"));
+        Assert.Equal(new object[] { "氏名12", "氏名12" }, col(query(eng(1, "2023/06/01", "2023/06/30"), "継続Ａ"), "氏名"));
         // 2: 最終評価か途中終了が期間内の人
         Assert.Equal(new object[] { "氏名34" }, col(query(eng(2, "2023/10/01", "2023/10/31"), "初回"), "氏名"));
         Assert.Equal(new object[] { "氏名12" }, col(query(eng(2, "2023/12/01", "2023/12/31"), "初回"), "氏名"));

@@ -147,6 +147,9 @@ namespace SqlServerStandIn
             sql = Regex.Replace(sql, @"=\s*any\s*\(", "in (", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @",\s*\)", ")");
             sql = Regex.Replace(sql, @"'(\d{4})/(\d{2})/(\d{2})'", "'$1-$2-$3'");
+            // 日付を bigint にすると、SQL Server と同じく 1900-01-01 からの日数にする（日付でない値はそのまま）
+            sql = Regex.Replace(sql, @"\bcast\s*\(\s*([\w.\[\]]+)\s+as\s+bigint\s*\)",
+                "cast(case when $1 like '____-__-__%' then julianday($1) - julianday('1900-01-01') else $1 end as bigint)", RegexOptions.IgnoreCase);
             sql = xConvert(sql);
             return xConcat(sql);
         }
