@@ -185,15 +185,24 @@ public class MainProgramTests : DbTest, IDisposable
     public void 検索その他_プラグインのボタンが団体と年度を渡して開く()
     {
         var fMain = doShowMain(dn => doInsert健診(dn, 1, 2022, "1", "1960-04-01"));
-        var fp = new FormPanels { mmActive団体 = fMain.mmActive団体, mm健診年度 = fMain.mm健診年度 };
-        var tags = fp.panel検索その他.Controls.Cast<Button>().Select(b => (string)b.Tag).ToArray();
-        Assert.Equal(new[] { "mm50PlgList3Years", "mm70PlgHg簡易入力シート作成" }, tags);
-        var texts = Ui.Modal(() => { foreach (Button b in fp.panel検索その他.Controls) Ui.Call(fp, "btShowPlugin_Click", b, EventArgs.Empty); });
-        Assert.DoesNotContain(texts, s => s.Contains("プラグイン"));
+        var tags = new[] { "mm50PlgList3Years", "mm70PlgHg簡易入力シート作成" };
+        foreach (var tag in tags)
+        {
+            Ui.Click(fMain, "bt検索その他_Click");
+            var dd = Ui.Get<System.Collections.Generic.List<WeakReference>>(typeof(ToolStripManager), "toolstrips")
+                .Select(w => w.Target).OfType<ToolStripDropDown>().Last(d => d.Visible);
+            var buttons = ((ToolStripControlHost)dd.Items[0]).Control.Controls.Cast<Button>().ToArray();
+            Assert.Equal(tags, buttons.Select(b => (string)b.Tag));
+            var texts = Ui.Modal(() => buttons.First(b => (string)b.Tag == tag).PerformClick());
+            Assert.DoesNotContain(texts, s => s.Contains("プラグイン"));
+            Assert.False(dd.Visible);
+            Assert.True(dd.IsDisposed);
+        }
         var f003 = Ui.OpenForm("mm50PlgList3Years.FormMain");
         Assert.Equal("新しい団体", f003.Controls.Find("label団体", true)[0].Text);
         Assert.Equal("2022", f003.Controls.Find("label健診年度", true)[0].Text);
-        Assert.NotNull(Ui.OpenForm("mm70PlgHg簡易入力シート作成.FormMain"));
+        Assert.Same(fMain, f003.Owner);
+        Assert.Same(fMain, Ui.OpenForm("mm70PlgHg簡易入力シート作成.FormMain").Owner);
     }
 
     [Fact]

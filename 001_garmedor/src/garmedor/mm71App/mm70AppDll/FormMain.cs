@@ -393,10 +393,12 @@ namespace mm50app
                 FormPanels fp = new FormPanels();
                 fp.mmActive団体 = this.mmActive団体;
                 fp.mm健診年度 = this.mm健診年度;
+                fp.mm親フォーム = this;
                 
                 ToolStripControlHost hst = new ToolStripControlHost(fp.panel検索その他);
                 ToolStripDropDown dd = new ToolStripDropDown();
                 dd.Items.Add(hst);
+                dd.Closed += (s, a) => { dd.Dispose(); fp.Dispose(); };
                 dd.BackColor = 実行環境.色設定.rz20テーマ色(1);
                 dd.Font = this.Font;
                 dd.Show(System.Windows.Forms.Cursor.Position);

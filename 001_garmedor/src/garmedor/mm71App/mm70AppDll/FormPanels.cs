@@ -12,6 +12,7 @@ namespace mm50app
     {
         internal mm団体 mmActive団体 = null;
         internal DateTime mm健診年度 = default(DateTime);
+        internal Form mm親フォーム = null;
 
         public FormPanels()
         {
@@ -28,10 +29,11 @@ namespace mm50app
                 {
                     団体 = this.mmActive団体,
                     健診年度 = this.mm健診年度,
-                    親フォーム = Form.ActiveForm,
+                    親フォーム = this.mm親フォーム,
                 };
                 plugin.doInit();
                 plugin.doShow(prm);
+                (panel検索その他.Parent as ToolStripDropDown)?.Close();
             }
             catch (Exception ex)
             {
