@@ -112,9 +112,9 @@ namespace mm50PlgList3Years
             // 
             // label振り返り
             // 
+            this.label振り返り.AutoSize = true;
             this.label振り返り.Location = new System.Drawing.Point(848, 48);
             this.label振り返り.Name = "label振り返り";
-            this.label振り返り.Size = new System.Drawing.Size(160, 20);
             this.label振り返り.Text = "振り返り（いずれかの年度）";
             // 
             // ucCombo階層化振り返り
@@ -125,7 +125,7 @@ namespace mm50PlgList3Years
             // 
             // btOK
             // 
-            this.btOK.Location = new System.Drawing.Point(776, 360);
+            this.btOK.Location = new System.Drawing.Point(800, 360);
             this.btOK.Name = "btOK";
             this.btOK.Size = new System.Drawing.Size(112, 32);
             this.btOK.Text = "OK";
@@ -134,7 +134,7 @@ namespace mm50PlgList3Years
             // btCancel
             // 
             this.btCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btCancel.Location = new System.Drawing.Point(896, 360);
+            this.btCancel.Location = new System.Drawing.Point(920, 360);
             this.btCancel.Name = "btCancel";
             this.btCancel.Size = new System.Drawing.Size(112, 32);
             this.btCancel.Text = "キャンセル";
@@ -143,7 +143,7 @@ namespace mm50PlgList3Years
             // 
             this.AcceptButton = this.btOK;
             this.CancelButton = this.btCancel;
-            this.ClientSize = new System.Drawing.Size(1016, 400);
+            this.ClientSize = new System.Drawing.Size(1040, 400);
             this.Controls.Add(this.label団体);
             this.Controls.Add(this.numeric健診年度);
             this.Controls.Add(this.label年度1);
