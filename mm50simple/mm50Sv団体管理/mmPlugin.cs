@@ -40,6 +40,7 @@ namespace mm50Sv団体管理
                 mmActive団体 = f.mmActive団体;
                 Status = 1;
             }
+            f.Dispose();
         }
     }
 
