@@ -107,12 +107,16 @@ public class DiseaseListTests : DbTest, IDisposable
     {
         doCreateKDB();
         var f = doShow("Multimarker", "2");
+        var gr = Ui.Get<DataGridView>(f, "dgvElapsedTbl_C");
+        gr.Columns.Add("SYS_メモ", "メモ");
+        gr.Rows[0].Cells["SYS_メモ"].Value = "非表示";
         var texts = Ui.Modal(() => Assert.ThrowsAny<Exception>(() => Ui.Click(f, "btnエクセル出力_Click")));
         Assert.StartsWith("ＫＤＢ疾病管理一覧エラーが発生しました（", Assert.Single(texts));
         var html = File.ReadAllText(Path.Combine(dn.出力先フォルダ, "KDB分析ソフト", f.Text, f.Text + ".html"));
         Assert.Contains("<h1>氏名1（男）63歳　昭和35年04月01日 生</h1>", html);
         Assert.Contains("<td bgcolor =\"ffcc00\">165</td>", html);
         Assert.Contains("<td>130</td>", html);
+        Assert.DoesNotContain("非表示", html);
     }
 
     [Fact]

@@ -29,11 +29,11 @@ namespace kdbPlg疾病管理一覧
             s += "h1\t{ font-size:110%; }\r\n";
             s += "</style>\r\n";
             s += "<title>%title%</title>\r\n</head>";
-            s = s.Replace("%title%", title);
+            s = s.Replace("%title%", xHtml(title));
             lines.Add(s);
 
             lines.Add("<body>");
-            lines.Add("<h1>" + title + "</h1>");
+            lines.Add("<h1>" + xHtml(title) + "</h1>");
             lines.Add("<table border='1' >");
             foreach (DataGridViewColumn co in gr.Columns)
             {
@@ -57,7 +57,7 @@ namespace kdbPlg疾病管理一覧
                     continue;
                 }
                 var sx = "<th";
-                sx += ">" + mm40Database.sqlCString(co.HeaderText) + "</th>";
+                sx += ">" + xHtml(co.HeaderText) + "</th>";
                 lines.Add(sx);
             }
             lines.Add("</tr>");
@@ -93,6 +93,10 @@ namespace kdbPlg疾病管理一覧
 
                 foreach (DataGridViewColumn co in gr.Columns)
                 {
+                    if (co.Name.Contains("SYS_") == true)
+                    {
+                        continue;
+                    }
                     // --------- SYS_Color_から判定値を抽出する
                     sz = string.Empty;
                     if (co.Index == 0)
@@ -138,7 +142,7 @@ namespace kdbPlg疾病管理一覧
 
                     sz += ">";
 
-                    sz += mm40Database.sqlCString(gr[co.Index, ro.Index].Value) + "</td>";
+                    sz += xHtml(gr[co.Index, ro.Index].Value) + "</td>";
                     lines.Add(sz);
                 }
                 lines.Add("</tr>");
@@ -160,6 +164,11 @@ namespace kdbPlg疾病管理一覧
                 w.WriteLine(str);
             }
             w.Close();
+        }
+
+        private static string xHtml(object o)
+        {
+            return mm40Database.sqlCString(o).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
         }
     }
     #endregion

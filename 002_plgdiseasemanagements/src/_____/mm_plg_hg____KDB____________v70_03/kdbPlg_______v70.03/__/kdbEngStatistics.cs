@@ -599,6 +599,11 @@ namespace kdbPlg疾病管理一覧
                     sql += string.Format("select {0} as [年度]", mm40Database.sqlCString(dr[0]));
                 }
             }
+            else
+            {
+                //年度がないときは空の年度軸とする
+                sql = "select null as [年度] where 1 = 0";
+            }
 
 
             return sql;

@@ -819,6 +819,7 @@ where
                 //線を描く
                 e.Graphics.DrawLine(p, x1, y, width, y);
             }
+            p.Dispose();
 
 
 
