@@ -52,11 +52,11 @@ public class GuidanceReportTests : DbTest, IDisposable
         }
     }
 
-    FormMain doOpen()
+    FormMain doOpen(int 年度 = 2023)
     {
         var plg = new mmPlugin();
         plg.doInit();
-        plg.doShow(new mmPluginParameter { 団体 = dn, 健診年度 = new DateTime(2023, 4, 1) });
+        plg.doShow(new mmPluginParameter { 団体 = dn, 健診年度 = new DateTime(年度, 4, 1) });
         return (FormMain)Ui.OpenForm("mm70PlgHg簡易入力シート作成.FormMain");
     }
 
@@ -93,6 +93,10 @@ public class GuidanceReportTests : DbTest, IDisposable
         var orgs = Ui.Get<ComboBox>(f, "combo代表指導機関").Items.Cast<mm実施機関>().Select(o => o.Title);
         Assert.Equal(new[] { "5521111111　医療保険者", "5521111111　医療保険者", "1310000001　東保健センター" }, orgs);
         Assert.Equal(dn.名称, Ui.Get<TextBox>(f, "text保険者名").Text);
+
+        // 指導のない年度で開くと、指導のある年度を選ぶ
+        Assert.Empty(Ui.Modal(() => f = doOpen(2022)));
+        Assert.Equal(2023, Ui.Get<int>(f, "x健診年度"));
     }
 
     [Fact]

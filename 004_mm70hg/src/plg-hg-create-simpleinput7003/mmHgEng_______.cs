@@ -113,7 +113,7 @@ namespace mm70PlgHg簡易入力シート作成
             string subq = @"
                 select
                     id, 保健指導ID,
-                    cast(cast(実施日 as bigint) as varchar) + '_' + cast(id as varchar) as xx
+                    cast(cast(実施日 as bigint) as varchar) + '_' + right('0000000000' + cast(id as varchar), 10) as xx
                 from %table明細% 
                 where 実施日 is not NULL and 種別 in (2, 4)
             ";
@@ -410,8 +410,8 @@ select
     null [支援のポイント],
     null [支援の実施者],
     null [支援A情報],     -- 第3期
-    null [支援の保健指導機関番号],     -- 第3期
-    null [支援の保健指導機関名],     -- 第3期
+    '{支援の保健指導機関番号}' [支援の保健指導機関番号],     -- 第3期
+    '{支援の保健指導機関名}' [支援の保健指導機関名],     -- 第3期
     ts.中断日 [途中終了又は中断年月日]
     {addColumns}
 from
@@ -433,7 +433,7 @@ where %期間指定% and ms.種別 = 1
                     .Replace("{table_保健指導一覧_v}", mmSqlTable保健指導一覧_v(dn))
                     .Replace("{sql利用券整理番号}", sql利用券整理番号_絞り込み条件)
                     .Replace("{支援の保健指導機関番号}", org.実施機関番号)
-                    .Replace("{支援の保健指導機関名}", org.実施機関名);
+                    .Replace("{支援の保健指導機関名}", org.実施機関名.Replace("'", "''"));
 
                 return sql;
             }

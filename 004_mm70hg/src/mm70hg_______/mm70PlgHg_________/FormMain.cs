@@ -31,7 +31,7 @@ namespace mm70PlgHg簡易入力シート作成
                 mmActive団体 = mmActivePlugin.xActive団体;
                 label団体.Text = mmActive団体.名称;
 
-                ucCombo健診年度_保健指導1.doShow(mmActive団体);
+                ucCombo健診年度_保健指導1.doShow(mmActive団体, mmActivePlugin.x健診年度.Year);
 
                 var lst = new List<mm実施機関> { new mm実施機関(mmActive団体) };
                 lst.AddRange(mm実施機関.mmGet指導機関一覧(mmActive団体));

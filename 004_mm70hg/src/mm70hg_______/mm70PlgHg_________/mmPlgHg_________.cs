@@ -30,8 +30,12 @@ namespace mm70PlgHg簡易入力シート作成
             if (xlsApp != null)
             {
                 xlsApp.Quit();
+                Marshal.ReleaseComObject(xlsApp);
             }
             xlsApp = null;
+            // ブック・シートの参照も解放する
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         public void doShow()

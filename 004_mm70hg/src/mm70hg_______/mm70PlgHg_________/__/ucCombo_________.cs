@@ -69,6 +69,10 @@ order by mm.年度 desc
 				if (mo > 0)
 				{
 					combo健診年度.SelectedValue = mo;
+					if (combo健診年度.SelectedIndex < 0)
+					{
+						combo健診年度.SelectedIndex = 0;
+					}
 				}
 
 				combo健診年度.Enabled = true;
