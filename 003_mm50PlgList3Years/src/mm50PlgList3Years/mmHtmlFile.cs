@@ -26,13 +26,13 @@ namespace mm50PlgList3Years
         "<title>%title%</title>" + "\r\n" +
         "</head>";
 
-            sData = sData.Replace("%title%", title);
+            sData = sData.Replace("%title%", xHtml(title));
 
             ls.Add(sData);
 
             ls.Add("<body>");
 
-            ls.Add("<h1>" + title + "</h1>");
+            ls.Add("<h1>" + xHtml(title) + "</h1>");
 
             ls.Add("<table border='1' >");
             foreach (DataGridViewColumn c in gr.Columns) {
@@ -60,7 +60,7 @@ namespace mm50PlgList3Years
                 if (colorStyle != "0") {
                     sx += " style='background:#" + colorStyle.Substring(2) + "'";
                 }
-                sx += ">" + mm40Database.sqlCString(c.HeaderText) + "</th>";
+                sx += ">" + xHtml(c.HeaderText) + "</th>";
 
 
                 ls.Add(sx);
@@ -82,7 +82,7 @@ namespace mm50PlgList3Years
                         mark = mm40Database.sqlCInt(cValue.Value);
                     }
 
-                    string sx = "<td>" + mm40Database.sqlCString(cShow.Value) + "</td>";
+                    string sx = "<td>" + xHtml(cShow.Value) + "</td>";
                     if (mark >= 4) {
                         sx = sx.Replace("<td>", "<td class='mark" + mark.ToString() + "'>");
                     }
@@ -105,6 +105,10 @@ namespace mm50PlgList3Years
             }
 
             sw.Close();
+        }
+
+        private static string xHtml(object o) {
+            return mm40Database.sqlCString(o).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
         }
     }
 }
