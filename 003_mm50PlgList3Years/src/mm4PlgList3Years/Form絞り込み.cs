@@ -32,6 +32,7 @@ namespace mm50PlgList3Years
             this.Icon = 実行環境.AppIcon;
             label団体.Text = mmActive団体.名称;
             numeric健診年度.Value = Math.Max(numeric健診年度.Minimum, mm健診年度);
+            numeric健診年度_ValueChanged(numeric健診年度, EventArgs.Empty);
         }
 
         private void numeric健診年度_ValueChanged(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
@@ -33,7 +34,12 @@ namespace mm40simple {
 
 						sheetAll = (Worksheet) xlApp.ActiveSheet;
 
-						foreach (Hyperlink hlk in sheetAll.Hyperlinks) {
+						// Deleting while enumerating skips links: take them all first
+						var hlks = new List<Hyperlink> ();
+						foreach (Hyperlink h in sheetAll.Hyperlinks) {
+							hlks.Add (h);
+						}
+						foreach (Hyperlink hlk in hlks) {
 							// Documentation states Range property is Hyperlink.Range
 							Range rgHyper = hlk.Range;
 							int fillColor = (int) rgHyper.Interior.ColorIndex;
@@ -131,6 +137,13 @@ namespace mm40simple {
 					}
 				}
 			} finally {
+				if (xlApp != null) {
+					// Not shown means it failed on the way: don't leave a hidden Excel running
+					if (!xlApp.Visible) {
+						xlApp.Quit ();
+					}
+					Marshal.ReleaseComObject (xlApp);
+				}
 			}
 		}
 	}
