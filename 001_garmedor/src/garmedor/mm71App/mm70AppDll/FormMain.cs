@@ -249,7 +249,7 @@ namespace mm50app
                 {
                     団体 = this.mmActive団体,
                     健診年度 = default(DateTime),
-                    親フォーム = this.Parent,
+                    親フォーム = this,
                 };
                 plg.doInit();      // Templateと違って必須alwaysです
                 plg.doShow(prm);
