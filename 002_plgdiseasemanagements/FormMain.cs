@@ -81,11 +81,11 @@ namespace kdbPlg疾病管理一覧
             string desc = string.Empty;
             if (mmActivePlugin.xSoftware == "Multimarker")
             {
-                desc = $"{"マルチマーカー"}の健診データと{"ＫＤＢ"}のレセプト・投薬・検査・指導データを突合、集約して表示します。";
+                desc = "マルチマーカーの健診データとＫＤＢのレセプト・投薬・検査・指導データを突合、集約して表示します。";
             }
             else if (mmActivePlugin.xSoftware == "KDB")
             {
-                desc = $"{"マルチマーカー"}の健診データと{"ＫＤＢ"}のレセプト・投薬・検査・指導データを突合、集約して表示します。";
+                desc = "マルチマーカーの健診データとＫＤＢのレセプト・投薬・検査・指導データを突合、集約して表示します。";
 
             }
             this.lblDesc.Text = desc;
@@ -152,7 +152,7 @@ namespace kdbPlg疾病管理一覧
                 {
                     Mess = $"{kdbEngStats.Prefix}を表示するには、";
                     Mess += Environment.NewLine;
-                    Mess += $"{"KDB分析ソフトを起動して、CSVファイル取り込みを実行して下さい。"}";
+                    Mess += "KDB分析ソフトを起動して、CSVファイル取り込みを実行して下さい。";
 
                     MessageBox.Show(this, Mess, kdbEngStats.Prefix, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     Environment.Exit(0);
@@ -545,7 +545,7 @@ namespace kdbPlg疾病管理一覧
         {
             string Mess = string.Empty;
 
-            string pathname = $@"{mmActive団体.出力先フォルダ}\{"KDB分析ソフト"}\{this.Text}\{$"{this.Text}.html"}";
+            string pathname = $@"{mmActive団体.出力先フォルダ}\KDB分析ソフト\{this.Text}\{this.Text}.html";
 
 
 
@@ -781,10 +781,6 @@ where
                 checkdropitem = true;
             }
             else if (e.RowIndex == 55)
-            {
-                checkdropitem = true;
-            }
-            else if (e.RowIndex == 59)
             {
                 checkdropitem = true;
             }

@@ -124,8 +124,7 @@ namespace kdbPlg疾病管理一覧
 
 
             出力テーブル = mmActive団体.Tables.sql共通
-                .Replace("_共通_v", "_健診データ")
-                .Replace("mm40_", "mm40_");
+                .Replace("_共通_v", "_健診データ");
             出力テーブル = string.Format("[{0}].[{1}].[{2}]",
                 "multimarker", "dbo",
                 出力テーブル);
@@ -591,7 +590,7 @@ namespace kdbPlg疾病管理一覧
                         sql += Environment.NewLine;
 
                         //【統計用】年度軸はunionを利用する
-                        sql += string.Format("{0}", "union all");
+                        sql += "union all";
 
                         sql += Environment.NewLine;
                     }

@@ -28,7 +28,6 @@ namespace mm50PlgList3Years {
         }
 
         public override void doShow(mmPluginParameter pa) {
-            System.DateTime dd = pa.健診年度;
             Form fmParent = (Form)pa.親フォーム;
             xActive団体 = pa.団体;
             x健診年度 = pa.健診年度;

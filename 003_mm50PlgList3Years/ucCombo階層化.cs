@@ -69,7 +69,7 @@ namespace mm50PlgList3Years
                 if(text == "未実施") {
                     lstFilter2.Add("[保健指導_実施時点コード] is NULL");
                 }else if (di保健指導コード.ContainsKey(text)) {
-                    lstFilter2.Add("[保健指導_実施時点コード] = " + di保健指導コード[(string)x].ToString());
+                    lstFilter2.Add("[保健指導_実施時点コード] = " + di保健指導コード[text].ToString());
                 }
             }
             if (lstFilter2.Count > 0) {

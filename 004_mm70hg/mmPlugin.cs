@@ -26,7 +26,6 @@ namespace mm70PlgHg簡易入力シート作成
 
         public override void doShow(mmPluginParameter pa)
         {
-            DateTime y = pa.健診年度;
             Form parentForm = (System.Windows.Forms.Form)pa.親フォーム;
 
             this.xActive団体 = pa.団体;

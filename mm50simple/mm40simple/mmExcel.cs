@@ -88,16 +88,16 @@ namespace mm40simple {
 						if (!(wkbkTop.Worksheets.Count < 2)) {
 							// Backwards so the sheets below firstSheet don't move
 							for (int i = firstSheet - 1; i > 0; i--) {
-								Worksheet shit = (Worksheet) wkbkTop.Worksheets [i];
+								Worksheet sheet = (Worksheet) wkbkTop.Worksheets [i];
 								try {
 									// #2 english-only 
-									if (shit.Name.Equals ("Sheet" + i.ToString ())) {
+									if (sheet.Name.Equals ("Sheet" + i.ToString ())) {
 										xlApp.DisplayAlerts = false;
-										shit.Delete ();
+										sheet.Delete ();
 										xlApp.DisplayAlerts = true;
 									}
 								} finally {
-									Marshal.ReleaseComObject (shit);
+									Marshal.ReleaseComObject (sheet);
 								}
 							}
 						}
