@@ -91,7 +91,7 @@ namespace mm50app
             this.pictソフトについて.TabIndex = 78;
             this.pictソフトについて.TabStop = false;
             this.toolTip1.SetToolTip(this.pictソフトについて, "ソフトについて");
-            this.pictソフトについて.Click += new System.EventHandler(this.pictureBox3_Click);
+            this.pictソフトについて.Click += new System.EventHandler(this.pictソフトについて_Click);
             // 
             // picHelp
             // 

@@ -234,7 +234,7 @@ namespace mm50app
         }
 
 
-        private void pictureBox3_Click(object sender, EventArgs e)
+        private void pictソフトについて_Click(object sender, EventArgs e)
         {
             Form設定 f = new Form設定();
             f.ShowDialog(this);

@@ -30,7 +30,7 @@ namespace mm50PlgList3Years
             this.btShowRz = new System.Windows.Forms.Button();
             this.btExcel = new System.Windows.Forms.Button();
             this.panelLabel2 = new System.Windows.Forms.Panel();
-            this.button1 = new System.Windows.Forms.Button();
+            this.bt変更 = new System.Windows.Forms.Button();
             this.label件数 = new System.Windows.Forms.Label();
             this.label健診年度 = new System.Windows.Forms.Label();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
@@ -192,16 +192,16 @@ namespace mm50PlgList3Years
             this.panelLabel2.TabIndex = 10;
             this.panelLabel2.Visible = false;
             // 
-            // button1
+            // bt変更
             // 
-            this.button1.Location = new System.Drawing.Point(168, 24);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(56, 32);
-            this.button1.TabIndex = 10;
-            this.button1.Text = "変更";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.bt変更.Location = new System.Drawing.Point(168, 24);
+            this.bt変更.Name = "bt変更";
+            this.bt変更.Size = new System.Drawing.Size(56, 32);
+            this.bt変更.TabIndex = 10;
+            this.bt変更.Text = "変更";
+            this.bt変更.UseVisualStyleBackColor = true;
+            this.bt変更.Visible = false;
+            this.bt変更.Click += new System.EventHandler(this.bt変更_Click);
             // 
             // label件数
             // 
@@ -267,7 +267,7 @@ namespace mm50PlgList3Years
             this.ckShow経年表.Text = "ミニ経年表";
             this.ckShow経年表.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.ckShow経年表.UseVisualStyleBackColor = true;
-            this.ckShow経年表.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.ckShow経年表.CheckedChanged += new System.EventHandler(this.ckShow経年表_CheckedChanged);
             // 
             // ucHelp1
             // 
@@ -340,14 +340,14 @@ namespace mm50PlgList3Years
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panelLabel2);
             this.Controls.Add(this.panelLabel);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.bt変更);
             this.Controls.Add(this.label絞込み);
             this.Font = new System.Drawing.Font("Meiryo UI", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Margin = new System.Windows.Forms.Padding(4);
             this.Name = "FormMain";
             this.Text = "評価表を作ります";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormMain_FormClosed);
-            this.Load += new System.EventHandler(this.FormMatrix_Load);
+            this.Load += new System.EventHandler(this.FormMain_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.panelLabel.ResumeLayout(false);
             this.panelLabel.PerformLayout();
@@ -377,7 +377,7 @@ namespace mm50PlgList3Years
         private System.Windows.Forms.Panel panelLabel2;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label件数;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button bt変更;
         private System.Windows.Forms.Label label健診年度;
         private mm50toolbox.ucCombo健診年度 ucCombo健診年度1;
         private System.Windows.Forms.SplitContainer splitContainer1;

@@ -36,7 +36,7 @@ namespace mm50PlgList3Years
 
 
 
-        private void FormMatrix_Load(object sender, EventArgs e)
+        private void FormMain_Load(object sender, EventArgs e)
         {
             this.Icon = mm50simple.実行環境.AppIcon;
             this.BackColor = mm50simple.実行環境.色設定.rz20テーマ色(1);
@@ -255,7 +255,7 @@ namespace mm50PlgList3Years
 
 
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void bt変更_Click(object sender, EventArgs e)
         {
             if (xForm絞り込み == null)
             {
@@ -300,7 +300,7 @@ namespace mm50PlgList3Years
         }
 
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void ckShow経年表_CheckedChanged(object sender, EventArgs e)
         {
             try
             {

@@ -28,19 +28,19 @@ namespace mm50PlgList3Years
         /// </summary>
         private void InitializeComponent()
         {
-            this.checkedListBox1 = new System.Windows.Forms.CheckedListBox();
+            this.ckList階層化 = new System.Windows.Forms.CheckedListBox();
             this.ckList保健指導 = new System.Windows.Forms.CheckedListBox();
             this.SuspendLayout();
             // 
-            // checkedListBox1
+            // ckList階層化
             // 
-            this.checkedListBox1.CheckOnClick = true;
-            this.checkedListBox1.FormattingEnabled = true;
-            this.checkedListBox1.Location = new System.Drawing.Point(0, 0);
-            this.checkedListBox1.Name = "checkedListBox1";
-            this.checkedListBox1.Size = new System.Drawing.Size(152, 92);
-            this.checkedListBox1.TabIndex = 1;
-            this.checkedListBox1.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.checkedListBox1_ItemCheck);
+            this.ckList階層化.CheckOnClick = true;
+            this.ckList階層化.FormattingEnabled = true;
+            this.ckList階層化.Location = new System.Drawing.Point(0, 0);
+            this.ckList階層化.Name = "ckList階層化";
+            this.ckList階層化.Size = new System.Drawing.Size(152, 92);
+            this.ckList階層化.TabIndex = 1;
+            this.ckList階層化.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.ckList階層化_ItemCheck);
             // 
             // ckList保健指導
             // 
@@ -56,7 +56,7 @@ namespace mm50PlgList3Years
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.ckList保健指導);
-            this.Controls.Add(this.checkedListBox1);
+            this.Controls.Add(this.ckList階層化);
             this.Font = new System.Drawing.Font("Meiryo UI", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Margin = new System.Windows.Forms.Padding(4);
             this.Name = "ucCombo階層化";
@@ -68,7 +68,7 @@ namespace mm50PlgList3Years
 
         #endregion
 
-        private System.Windows.Forms.CheckedListBox checkedListBox1;
+        private System.Windows.Forms.CheckedListBox ckList階層化;
         private System.Windows.Forms.CheckedListBox ckList保健指導;
 
 

@@ -29,11 +29,11 @@ namespace mm50PlgList3Years
         public ucCombo階層化(){
             InitializeComponent();
 
-            this.checkedListBox1.Items.Clear();
-            checkedListBox1.Items.Add("積極的支援");
-            checkedListBox1.Items.Add("動機づけ支援");
-            checkedListBox1.Items.Add("情報提供");
-            checkedListBox1.Items.Add("判定不能");
+            this.ckList階層化.Items.Clear();
+            ckList階層化.Items.Add("積極的支援");
+            ckList階層化.Items.Add("動機づけ支援");
+            ckList階層化.Items.Add("情報提供");
+            ckList階層化.Items.Add("判定不能");
             //2017/04/18 なしを追加
             ckList保健指導.Items.Add("未実施");
             ckList保健指導.Items.Add("開始時");
@@ -50,7 +50,7 @@ namespace mm50PlgList3Years
             string sqlFilter1 = "1=1";
             List<string> li = new List<string>();
             //check
-            foreach (object x in checkedListBox1.CheckedItems) {
+            foreach (object x in ckList階層化.CheckedItems) {
                 if (di階層化コード.ContainsKey((string)x)) {
                     li.Add("[階層化_ステップ４] = " + di階層化コード[(string)x].ToString());
                 }
@@ -82,7 +82,7 @@ namespace mm50PlgList3Years
             }
         }
 
-        private void checkedListBox1_ItemCheck(object sender, ItemCheckEventArgs e) {
+        private void ckList階層化_ItemCheck(object sender, ItemCheckEventArgs e) {
 
         }
     }

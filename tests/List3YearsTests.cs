@@ -49,7 +49,7 @@ public class List3YearsTests : DbTest, IDisposable
 
     static void check(Form fr, string control, string item, bool value = true)
     {
-        var ck = (CheckedListBox)fr.Controls[control].Controls["checkedListBox1"];
+        var ck = (CheckedListBox)fr.Controls[control].Controls["ckList階層化"];
         ck.SetItemChecked(ck.Items.IndexOf(item), value);
     }
 
@@ -99,12 +99,12 @@ public class List3YearsTests : DbTest, IDisposable
     public void 絞り込み_条件だけを変える()
     {
         var f = doOpen();
-        do検索(f, fr => check(fr, "ucCombo階層化5", "積極的支援"), "button1_Click_1");
+        do検索(f, fr => check(fr, "ucCombo階層化5", "積極的支援"), "bt変更_Click");
         Assert.Equal("あり", label(f, "label絞込み"));
         Assert.Equal(0, grid(f).Rows.Count);
         Assert.Equal("1=1", f.di経年条件[2019]);
         Assert.Equal("([階層化_ステップ４] = 1) and (1=1)", f.di経年条件[2023]);
-        do検索(f, fr => check(fr, "ucCombo階層化5", "積極的支援", false), "button1_Click_1");
+        do検索(f, fr => check(fr, "ucCombo階層化5", "積極的支援", false), "bt変更_Click");
         Assert.Equal("なし", label(f, "label絞込み"));
     }
 

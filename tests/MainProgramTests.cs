@@ -210,7 +210,7 @@ public class MainProgramTests : DbTest, IDisposable
     {
         var fMain = doShowMain();
         string name = null, version = null;
-        Ui.Modal(() => Ui.Click(fMain, "pictureBox3_Click"), f =>
+        Ui.Modal(() => Ui.Click(fMain, "pictソフトについて_Click"), f =>
         {
             name = f.Controls["label製品名"].Text;
             version = f.Controls["labelVersion"].Text;
