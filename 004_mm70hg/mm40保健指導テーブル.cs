@@ -48,7 +48,7 @@ namespace mm70PlgHg簡易入力シート作成
             return dn.Tables.sql共通.Replace("_共通_v", "__保健指導明細_通番_v");
         }
 
-        public static string mmSqlTable保健者(mm団体 dn)
+        public static string mmSqlTable保険者(mm団体 dn)
         {
             return dn.Tables.sql共通.Replace("_共通_v", "_保険者");
         }
